@@ -90,6 +90,40 @@ namespace CALRIBEX.ASF.Model.Twinfield.Service.Finder
         }
     }
     
+    [GeneratedCode("System.Xml", "4.7.3056.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace="http://www.twinfield.com/")]
+    public class Header : object, System.ComponentModel.INotifyPropertyChanged
+    {
+        private string sessionIDField;
+
+        [XmlElement(Order=0)]
+        public string SessionID
+        {
+            get
+            {
+                return this.sessionIDField;
+            }
+            set
+            {
+                this.sessionIDField = value;
+                this.RaisePropertyChanged("SessionID");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null))
+            {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
     [GeneratedCode("System.ServiceModel", "4.0.0.0")]
     [MessageContract(WrapperName="Search", WrapperNamespace="http://www.twinfield.com/", IsWrapped=true)]
     [DebuggerStepThrough]

@@ -41,7 +41,7 @@ namespace CALRIBEX.ASF.Model.Twinfield.Service
             _binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
             _binding.MaxReceivedMessageSize = 2147483647;
             _binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-            Model.Twinfield.Config.Twinfield config = Config.Configuration.Load<Model.Twinfield.Config.Twinfield>();
+            Model.Twinfield.Config.Twinfield config = Configuration.Load<Model.Twinfield.Config.Twinfield>();
             string organisation = config.Organisation;
             string username = config.Username;
             string password = config.Password;
