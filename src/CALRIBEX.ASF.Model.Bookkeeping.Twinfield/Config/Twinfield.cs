@@ -25,6 +25,9 @@ namespace CALRIBEX.ASF.Model.Twinfield.Config
         [XmlElement("bookingnumbers")]
         public BookingNumberConfiguration BookingNumbers { get; set; }
 
+        [XmlElement("loginurl")]
+        public string LoginUrl { get; set; }
+
         public static Twinfield Load() => Configuration.Load<Twinfield>();
 
         public void Save() => Configuration.Save(this);

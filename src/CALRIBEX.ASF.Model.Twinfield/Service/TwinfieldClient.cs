@@ -65,8 +65,9 @@ namespace CALRIBEX.ASF.Model.Twinfield.Service
         {
             try
             {
+                string loginUrl = Configuration.Load<Model.Twinfield.Config.Twinfield>().LoginUrl ?? "https://login.twinfield.com/webservices/session.asmx";
                 Service.Session.SessionSoapClient client =
-                    new Session.SessionSoapClient(_binding, new EndpointAddress("https://login.twinfield.com/webservices/session.asmx"));
+                    new Session.SessionSoapClient(_binding, new EndpointAddress(loginUrl));
                 Session.LogonAction action;
                 string cluster;
                 Session.LogonResult result;
