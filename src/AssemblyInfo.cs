@@ -1,6 +1,5 @@
 using System.Reflection;
 
-[assembly: AssemblyTitle("CALRIBEX.ASF.Model.Twinfield")]
 [assembly: AssemblyVersion(AssemblyVersion.MAJOR_VERSION + "." + AssemblyVersion.MINOR_VERSION + "." + AssemblyVersion.REVISION_VERSION)]
 [assembly: AssemblyFileVersion(AssemblyVersion.MAJOR_VERSION + "." + AssemblyVersion.MINOR_VERSION + "." + AssemblyVersion.REVISION_VERSION)]
 [assembly: AssemblyInformationalVersion(AssemblyVersion.MAJOR_VERSION + "." + AssemblyVersion.MINOR_VERSION + "." + AssemblyVersion.REVISION_VERSION + AssemblyVersion.RELEASE_TYPE)]
