@@ -38,9 +38,9 @@ namespace CALRIBEX.ASF.Model.Twinfield
         private static void SynchronizeInput(TwinfieldClient client)
         {
             var config = Configuration.Load<Model.Twinfield.Config.Twinfield>();
-            XmlNode bookings = client.GetBookingLines(null, "fin.trs.line.dim1", "fin.trs.head.code", "fin.trs.line.dim2", "fin.trs.line.valuesigned", "fin.trs.head.date", "fin.trs.head.inpdate", "fin.trs.line.description", "fin.trs.head.number");
+            XmlNode bookings = client.GetBookingLines(null, BookingLineColumn.LEDGER_ACCOUNT, BookingLineColumn.DAYBOOK, BookingLineColumn.RELATION, BookingLineColumn.AMOUNT, BookingLineColumn.BOOKING_DATE, BookingLineColumn.INPUT_DATE, BookingLineColumn.DESCRIPTION, BookingLineColumn.BOOKING_NUMBER);
 
-            Dictionary<string, Accounting.LedgerAccount.LedgerAccount> accounts = EntityStore.Query<Accounting.LedgerAccount.LedgerAccount>().Select(i => i).ToDictionary(i => i.Code);
+            Dictionary<string, Accounting.LedgerAccount.LedgerAccount> accounts = EntityStore.Query<Accounting.LedgerAccount.LedgerAccount>().ToDictionary(i => i.Code);
             XmlNodeList bookingList = bookings.SelectNodes("/tr");
 
             // Cache company for subsequent bookings of the same company
@@ -54,9 +54,8 @@ namespace CALRIBEX.ASF.Model.Twinfield
                 IDebitor debitor = null;
                 if (!debitors.ContainsKey(relation))
                 {
-                    IDebitor href = EntityStore.Query<IDebitor>().Where(i => i.DebitorNumber == relation).FirstOrDefault();
-                    debitors.Add(relation, href);
-                    debitor = href;
+                    debitor = EntityStore.Query<IDebitor>().Where(i => i.DebitorNumber == relation).FirstOrDefault();
+                    debitors.Add(relation, debitor);
                 }
                 else
                 {
