@@ -28,7 +28,7 @@ namespace CALRIBEX.ASF.Model.Twinfield.Service
             _binding = new BasicHttpBinding();
             _binding.Security.Mode = BasicHttpSecurityMode.Transport;
             _binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
-            _binding.MaxReceivedMessageSize = 2147483647;
+            _binding.MaxReceivedMessageSize = int.MaxValue;
             _binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             this.Login(organisation, username, password);
         }
@@ -39,7 +39,7 @@ namespace CALRIBEX.ASF.Model.Twinfield.Service
             _binding = new BasicHttpBinding();
             _binding.Security.Mode = BasicHttpSecurityMode.Transport;
             _binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
-            _binding.MaxReceivedMessageSize = 2147483647;
+            _binding.MaxReceivedMessageSize = int.MaxValue;
             _binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             Model.Twinfield.Config.Twinfield config = Configuration.Load<Model.Twinfield.Config.Twinfield>();
             string organisation = config.Organisation;
@@ -129,12 +129,12 @@ namespace CALRIBEX.ASF.Model.Twinfield.Service
                     level.ToString()
                 }
             };
-            return this.Search("DIM", options, searchString);
+            return this.Search(FinderType.DIMENSIONS, options, searchString);
         }
 
         public Service.Finder.FinderData GetDimensionTypes(string searchString)
         {
-            return this.Search("DMT", null, searchString);
+            return this.Search(FinderType.DIMENSION_TYPES, null, searchString);
         }
 
         public Service.Finder.FinderData GetTransactionTypes(string searchString)
