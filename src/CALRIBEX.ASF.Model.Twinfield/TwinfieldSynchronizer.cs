@@ -4,22 +4,21 @@ using CALRIBEX.ASF.Model;
 using CALRIBEX.ASF.Model.Attribute;
 using CALRIBEX.ASF.Model.Accounting.LedgerAccount;
 using CALRIBEX.ASF.Model.Accounting.LedgerAccount.BookingLine;
+using CALRIBEX.ASF.Model.Twinfield.Resources;
 
 namespace CALRIBEX.ASF.Module
 {
     [VirtualEntity]
     public static class TwinfieldSynchronizer
     {
-        [Artwork("library:Resources/CALRIBEX.ASF.Model.Twinfield/Resources/twinfield.png[24,24](1,1)")]
+        [Artwork(IconLibrary.TWINFIELD_SYNC)]
         [VirtualGlobalModelMethod(typeof(LedgerAccount))]
         public static void SynchTwinfield()
         {
             Model.Twinfield.Synchronizer.Synchronize();
         }
 
-        [Artwork(
-            "library:Resources/CALRIBEX.ASF.Model.Twinfield/Resources/twinfield.png[24,24](3,1)"
-            )]
+        [Artwork(IconLibrary.TWINFIELD_DELETE)]
         [VirtualGlobalModelMethod(typeof(LedgerAccount),
             Title = "Twinfield import gegevens verwijderen",
             IntroMessage = "Geef via het onderstaande formulier een datum op vanaf welke datum de gegevens verwijderd worden. Alle informatie NA deze datum zal gewist worden. Na een synchronisatie met Twinfield zal deze informatie weer verrijkt worden. Indien er geen datum ingevoerd is zal alle Twinfield synchronisatie data verwijderd worden.",
@@ -31,7 +30,7 @@ namespace CALRIBEX.ASF.Module
             if (startDate != null)
                 deleteQuery = EntityStore.Query<LedgerBookingLine>().Where(i => i.BookingDate > startDate);
             else
-                deleteQuery = EntityStore.Query<LedgerBookingLine>().Select(i => i);
+                deleteQuery = EntityStore.Query<LedgerBookingLine>();
 
             foreach (LedgerBookingLine line in deleteQuery)
             {
